@@ -1,0 +1,104 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+
+namespace Jalrinor.Aop
+{
+    public class AopAttributeHelper
+    {
+        private static Dictionary<Type, IMessageHandler> sMsgHandlerDict = new Dictionary<Type, IMessageHandler>();
+        private static Dictionary<IMethodCallMessage, PropertyInfo> sPropDict = new Dictionary<IMethodCallMessage, PropertyInfo>();
+        private static Dictionary<IMethodCallMessage, Attribute> sAttrDict = new Dictionary<IMethodCallMessage, Attribute>();
+
+        public static IMessageHandler GetMessageHandler(Type type)
+        {
+            IMessageHandler handler = null;
+            if (!sMsgHandlerDict.TryGetValue(type,out handler))
+            {
+                handler = Activator.CreateInstance(type) as IMessageHandler;
+                sMsgHandlerDict.Add(type, handler);
+            }
+            return handler;
+        }
+
+        public static AopMethodAttribute GetMethodAttr(IMethodCallMessage callMsg)
+        {
+            Attribute attr = null;
+            if (!sAttrDict.TryGetValue(callMsg, out attr))
+            {
+                var method = callMsg.MethodBase as MethodInfo;
+                attr = Attribute.GetCustomAttribute(method, typeof(AopMethodAttribute));
+                sAttrDict.Add(callMsg, attr);
+            }
+
+            return attr as AopMethodAttribute;
+        }
+
+        public static AopPropertyAttribute GetPropertyAttr(IMethodCallMessage callMsg)
+        {
+            Attribute attr = null;
+            if (!sAttrDict.TryGetValue(callMsg,out attr))
+            {
+                PropertyInfo prop = GetPropertyInfo(callMsg);
+                attr = Attribute.GetCustomAttribute(prop, typeof(AopPropertyAttribute));
+                sAttrDict.Add(callMsg, attr);
+            }
+
+            return attr as AopPropertyAttribute;
+        }
+
+        public static T GetAttr<T>(IMethodCallMessage callMsg) where T : Attribute
+        {
+            Attribute attr = null;
+            if (!sAttrDict.TryGetValue(callMsg, out attr))
+            {
+                PropertyInfo prop = GetPropertyInfo(callMsg);
+                attr = Attribute.GetCustomAttribute(prop, typeof(T));
+                sAttrDict.Add(callMsg, attr);
+            }
+
+            return attr as T;
+        }
+
+        public static PropertyInfo GetPropertyInfo(IMethodCallMessage callMsg)
+        {
+            PropertyInfo propInfo = null;
+            if (!sPropDict.TryGetValue(callMsg,out propInfo))
+            {
+                var type = Type.GetType(callMsg.TypeName);
+                propInfo = type.GetProperty(callMsg.MethodName.Substring(4));
+                sPropDict.Add(callMsg, propInfo);
+            }
+            return propInfo;
+        }
+
+        public static bool IsSetMethod(IMessage message)
+        {
+            bool test = false;
+            if (message is IMethodCallMessage)
+            {
+                var methodCallMessage = message as IMethodCallMessage;
+                if (methodCallMessage.MethodName.StartsWith("set_"))
+                {
+                    test = true;
+                }
+            }
+            return test;
+        }
+
+        public static bool IsGetMethod(IMessage message)
+        {
+            bool test = false;
+            if (message is IMethodCallMessage)
+            {
+                var methodCallMessage = message as IMethodCallMessage;
+                if (methodCallMessage.MethodName.StartsWith("get_"))
+                {
+                    test = true;
+                }
+            }
+            return test;
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+using System.Collections.Generic;
+
+namespace Jalrinor.Aop
+{
+    [AttributeUsage(AttributeTargets.Property)]
+    public class AopFlurryBoolAttribute : AopFlurryAttribute
+    {
+        public AopFlurryBoolAttribute()
+        {
+        }
+
+        public override void LogEvent(object obj)
+        {            
+            base.LogEvent(obj);
+            var dic = new Dictionary<string, string>();
+            dic.Add(Key, obj.ToString());
+            FlurryAgent.Instance.logEvent(Key, dic);
+        }
+    }
+}

@@ -1,0 +1,43 @@
+using System;
+using System.Collections.Generic;
+
+namespace Jalrinor.Aop
+{
+    [AttributeUsage(AttributeTargets.Property)]
+    public class AopFlurryIntAttribute : AopFlurryAttribute
+    {
+        public AopFlurryIntAttribute()
+        {
+        }
+
+        public int[] Range { get; set; }
+
+        public override void LogEvent(object obj)
+        {            
+            base.LogEvent(obj);
+            var i = (int)obj;
+            var str = "0";
+            var dic = new Dictionary<string, string>();
+            for(var n = 0; n < Range.Length; n++)
+            {
+                if(Range[n] > i)
+                {
+                    if(n == 0)
+                    {
+                        str = Range[0] + "-";
+                    }
+                    else if(n == Range.Length - 1)
+                    {
+                        str = Range[Range.Length - 1] + "+";
+                    }
+                    else 
+                    {
+                        str = Range[n - 1] + "~" + Range[n];
+                    }
+                }
+            }
+            dic.Add(Key, str);
+            FlurryAgent.Instance.logEvent(Key, dic);
+        }
+    }
+}
