@@ -1,7 +1,5 @@
-using PathologicalGames;
 using System.Runtime.Remoting.Messaging;
 using Jalrinor.Aop;
-using Jalrinor.Pool;
 using UnityEngine;
 
 /// <summary>
@@ -11,6 +9,16 @@ public class FlurryMessageHandler : IMessageHandler
 {
     public void SyncPostprocess(IMessage message, ref IMessage returnMessage)
     {
+        if (AopAttributeHelper.IsSetMethod(message))
+        {
+            var methodCallMessage = message as IMethodCallMessage;
+            var attr = AopAttributeHelper.GetAttr<AopFlurryAttribute>(methodCallMessage);
+            if (attr != null)
+            {
+                var obj = methodCallMessage.InArgs[0];
+                attr.LogEvent(obj);
+            }
+        }
     }
 
     public void SyncPreprocess(IMessage message)
@@ -23,15 +31,5 @@ public class FlurryMessageHandler : IMessageHandler
 
     public void AyncPostprocess(IMessage message, ref IMessageCtrl messageCtrl)
     {
-        if (AopAttributeHelper.IsSetMethod(message))
-        {
-            var methodCallMessage = message as IMethodCallMessage;
-            var attr = AopAttributeHelper.GetAttr<AopFlurryAttribute>(methodCallMessage);
-            if (attr != null)
-            {
-                var obj = methodCallMessage.InArgs[0];
-                attr.LogEvent(obj);
-            }
-        }
     }
 }

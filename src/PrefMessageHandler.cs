@@ -1,10 +1,8 @@
-using PathologicalGames;
 using System;
 using System.ComponentModel;
 using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using Jalrinor.Aop;
-using Jalrinor.Pool;
 using UnityEngine;
 using System.Runtime.InteropServices;
 

@@ -25,11 +25,11 @@ namespace Jalrinor.Aop
         public static AopMethodAttribute GetMethodAttr(IMethodCallMessage callMsg)
         {
             Attribute attr = null;
-            if (!sAttrDict.TryGetValue(callMsg, out attr))
+            if (!sAttrDict.TryGetValue(callMsg, out attr) || !(attr is AopMethodAttribute))
             {
                 var method = callMsg.MethodBase as MethodInfo;
                 attr = Attribute.GetCustomAttribute(method, typeof(AopMethodAttribute));
-                sAttrDict.Add(callMsg, attr);
+                sAttrDict[callMsg] = attr;
             }
 
             return attr as AopMethodAttribute;
@@ -38,11 +38,11 @@ namespace Jalrinor.Aop
         public static AopPropertyAttribute GetPropertyAttr(IMethodCallMessage callMsg)
         {
             Attribute attr = null;
-            if (!sAttrDict.TryGetValue(callMsg,out attr))
+            if (!sAttrDict.TryGetValue(callMsg,out attr) || !(attr is AopPropertyAttribute))
             {
                 PropertyInfo prop = GetPropertyInfo(callMsg);
                 attr = Attribute.GetCustomAttribute(prop, typeof(AopPropertyAttribute));
-                sAttrDict.Add(callMsg, attr);
+                sAttrDict[callMsg] = attr;
             }
 
             return attr as AopPropertyAttribute;
@@ -51,11 +51,11 @@ namespace Jalrinor.Aop
         public static T GetAttr<T>(IMethodCallMessage callMsg) where T : Attribute
         {
             Attribute attr = null;
-            if (!sAttrDict.TryGetValue(callMsg, out attr))
+            if (!sAttrDict.TryGetValue(callMsg, out attr) || !(attr is T))
             {
                 PropertyInfo prop = GetPropertyInfo(callMsg);
                 attr = Attribute.GetCustomAttribute(prop, typeof(T));
-                sAttrDict.Add(callMsg, attr);
+                sAttrDict[callMsg] = attr;
             }
 
             return attr as T;

@@ -16,7 +16,7 @@ namespace Jalrinor.Aop
         {            
             base.LogEvent(obj);
             var i = (int)obj;
-            var str = "0";
+            var str = Range[Range.Length - 1] + "+";
             var dic = new Dictionary<string, string>();
             for(var n = 0; n < Range.Length; n++)
             {
@@ -26,14 +26,11 @@ namespace Jalrinor.Aop
                     {
                         str = Range[0] + "-";
                     }
-                    else if(n == Range.Length - 1)
-                    {
-                        str = Range[Range.Length - 1] + "+";
-                    }
                     else 
                     {
                         str = Range[n - 1] + "~" + Range[n];
                     }
+                    break;
                 }
             }
             dic.Add(Key, str);

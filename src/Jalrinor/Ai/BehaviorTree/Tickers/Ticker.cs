@@ -1,5 +1,4 @@
 using Jalrinor.Ai.BehaviorTree.Nodes;
-using Jalrinor.Pool;
 
 namespace Jalrinor.Ai.BehaviorTree.Tickers
 {

@@ -1,0 +1,9 @@
+namespace Jalrinor.Ai.BehaviorTree
+{
+    /// <summary>
+    /// 行为树的输出
+    /// </summary>
+    public interface IOutput
+    {
+    }
+}
