@@ -32,6 +32,15 @@ namespace Jalrinor.Tests
             [AopFlurryClass(Key = "FlurryTests.Result")]
             public Result LastResult { get; set; }
 
+            [AopFlurryBool(Key = "FlurryTests.Tutorial", LogOnce = true)]
+            public bool Tutorial { get; set; }
+
+            [AopFlurryInt(Key = "FlurryTests.FirstScore", Range = new int[] { 10 }, LogOnce = true)]
+            public int FirstScore { get; set; }
+
+            [AopFlurryClass(Key = "FlurryTests.FirstResult", LogOnce = true)]
+            public Result FirstResult { get; set; }
+
             [AopPref(Key = "FlurryTests.Name", DefaultValue = "none")]
             public string Name { get; set; }
         }
@@ -50,6 +59,14 @@ namespace Jalrinor.Tests
                 game.Score = score;
             }
             game.LastResult = new Result();
+            game.LastResult = new Result { Hero = null };
+            game.LastResult = null;
+            for (var n = 0; n < 2; n++)
+            {
+                game.Tutorial = true;
+                game.FirstScore = 5;
+                game.FirstResult = new Result();
+            }
 
             var events = FlurryAgent.Instance.Events.Skip(before)
                 .Select(e => e.Key + (e.Value == null ? "" : ":" + string.Join(",", e.Value.Select(p => p.Key + "=" + p.Value))));
@@ -57,12 +74,17 @@ namespace Jalrinor.Tests
             {
                 "FlurryTests.Open",
                 "FlurryTests.FirstWin",
-                "FlurryTests.Sound", "FlurryTests.Sound:FlurryTests.Sound=True",
-                "FlurryTests.Score", "FlurryTests.Score:FlurryTests.Score=10-",
-                "FlurryTests.Score", "FlurryTests.Score:FlurryTests.Score=10~20",
-                "FlurryTests.Score", "FlurryTests.Score:FlurryTests.Score=20~30",
-                "FlurryTests.Score", "FlurryTests.Score:FlurryTests.Score=30+",
-                "FlurryTests.Result", "FlurryTests.Result:Stage=3,Hero=jal",
+                "FlurryTests.Sound:FlurryTests.Sound=True",
+                "FlurryTests.Score:FlurryTests.Score=10-",
+                "FlurryTests.Score:FlurryTests.Score=10~20",
+                "FlurryTests.Score:FlurryTests.Score=20~30",
+                "FlurryTests.Score:FlurryTests.Score=30+",
+                "FlurryTests.Result:Stage=3,Hero=jal",
+                "FlurryTests.Result:Stage=3,Hero=",
+                "FlurryTests.Result:",
+                "FlurryTests.Tutorial:FlurryTests.Tutorial=True",
+                "FlurryTests.FirstScore:FlurryTests.FirstScore=10-",
+                "FlurryTests.FirstResult:Stage=3,Hero=jal",
             }, events);
 
             Assert.Equal("none", game.Name);

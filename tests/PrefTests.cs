@@ -66,6 +66,13 @@ namespace Jalrinor.Tests
 
             Assert.Equal("jal", PlayerPrefs.GetString("PrefTests.Name"));
             Assert.Equal(9, PlayerPrefs.GetInt(typeof(Profile).FullName + "__Level"));
+
+            var cache = (System.Collections.IDictionary)typeof(AopAttributeHelper)
+                .GetField("sAttrDict", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            var cached = cache.Count;
+            second.Level = 10;
+            Assert.Equal(10, second.Level);
+            Assert.Equal(cached, cache.Count);
         }
 
         [Fact]

@@ -8,8 +8,8 @@ namespace Jalrinor.Aop
     public class AopAttributeHelper
     {
         private static Dictionary<Type, IMessageHandler> sMsgHandlerDict = new Dictionary<Type, IMessageHandler>();
-        private static Dictionary<IMethodCallMessage, PropertyInfo> sPropDict = new Dictionary<IMethodCallMessage, PropertyInfo>();
-        private static Dictionary<IMethodCallMessage, Attribute> sAttrDict = new Dictionary<IMethodCallMessage, Attribute>();
+        private static Dictionary<MethodBase, PropertyInfo> sPropDict = new Dictionary<MethodBase, PropertyInfo>();
+        private static Dictionary<KeyValuePair<MethodBase, Type>, Attribute> sAttrDict = new Dictionary<KeyValuePair<MethodBase, Type>, Attribute>();
 
         public static IMessageHandler GetMessageHandler(Type type)
         {
@@ -25,11 +25,12 @@ namespace Jalrinor.Aop
         public static AopMethodAttribute GetMethodAttr(IMethodCallMessage callMsg)
         {
             Attribute attr = null;
-            if (!sAttrDict.TryGetValue(callMsg, out attr) || !(attr is AopMethodAttribute))
+            var key = new KeyValuePair<MethodBase, Type>(callMsg.MethodBase, typeof(AopMethodAttribute));
+            if (!sAttrDict.TryGetValue(key, out attr))
             {
                 var method = callMsg.MethodBase as MethodInfo;
                 attr = Attribute.GetCustomAttribute(method, typeof(AopMethodAttribute));
-                sAttrDict[callMsg] = attr;
+                sAttrDict.Add(key, attr);
             }
 
             return attr as AopMethodAttribute;
@@ -38,11 +39,12 @@ namespace Jalrinor.Aop
         public static AopPropertyAttribute GetPropertyAttr(IMethodCallMessage callMsg)
         {
             Attribute attr = null;
-            if (!sAttrDict.TryGetValue(callMsg,out attr) || !(attr is AopPropertyAttribute))
+            var key = new KeyValuePair<MethodBase, Type>(callMsg.MethodBase, typeof(AopPropertyAttribute));
+            if (!sAttrDict.TryGetValue(key,out attr))
             {
                 PropertyInfo prop = GetPropertyInfo(callMsg);
                 attr = Attribute.GetCustomAttribute(prop, typeof(AopPropertyAttribute));
-                sAttrDict[callMsg] = attr;
+                sAttrDict.Add(key, attr);
             }
 
             return attr as AopPropertyAttribute;
@@ -51,11 +53,12 @@ namespace Jalrinor.Aop
         public static T GetAttr<T>(IMethodCallMessage callMsg) where T : Attribute
         {
             Attribute attr = null;
-            if (!sAttrDict.TryGetValue(callMsg, out attr) || !(attr is T))
+            var key = new KeyValuePair<MethodBase, Type>(callMsg.MethodBase, typeof(T));
+            if (!sAttrDict.TryGetValue(key, out attr))
             {
                 PropertyInfo prop = GetPropertyInfo(callMsg);
                 attr = Attribute.GetCustomAttribute(prop, typeof(T));
-                sAttrDict[callMsg] = attr;
+                sAttrDict.Add(key, attr);
             }
 
             return attr as T;
@@ -64,11 +67,11 @@ namespace Jalrinor.Aop
         public static PropertyInfo GetPropertyInfo(IMethodCallMessage callMsg)
         {
             PropertyInfo propInfo = null;
-            if (!sPropDict.TryGetValue(callMsg,out propInfo))
+            if (!sPropDict.TryGetValue(callMsg.MethodBase,out propInfo))
             {
                 var type = Type.GetType(callMsg.TypeName);
                 propInfo = type.GetProperty(callMsg.MethodName.Substring(4));
-                sPropDict.Add(callMsg, propInfo);
+                sPropDict.Add(callMsg.MethodBase, propInfo);
             }
             return propInfo;
         }

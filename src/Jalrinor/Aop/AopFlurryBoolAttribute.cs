@@ -12,7 +12,14 @@ namespace Jalrinor.Aop
 
         public override void LogEvent(object obj)
         {            
-            base.LogEvent(obj);
+            if (LogOnce && Logged)
+            {
+                return;
+            }
+            if (LogOnce)
+            {
+                Logged = true;
+            }
             var dic = new Dictionary<string, string>();
             dic.Add(Key, obj.ToString());
             FlurryAgent.Instance.logEvent(Key, dic);

@@ -14,13 +14,20 @@ namespace Jalrinor.Aop
 
         public override void LogEvent(object obj)
         {
-            base.LogEvent(obj);
+            if (LogOnce && Logged)
+            {
+                return;
+            }
+            if (LogOnce)
+            {
+                Logged = true;
+            }
             var dic = new Dictionary<string, string>();
-            var infos = obj.GetType().GetFields();
+            var infos = obj == null ? new FieldInfo[0] : obj.GetType().GetFields();
             foreach(var info in infos)
             {
                 var key = info.Name;
-                var value = info.GetValue(obj).ToString();
+                var value = Convert.ToString(info.GetValue(obj));
                 dic.Add(key, value);
             }
             FlurryAgent.Instance.logEvent(Key, dic);

@@ -14,7 +14,14 @@ namespace Jalrinor.Aop
 
         public override void LogEvent(object obj)
         {            
-            base.LogEvent(obj);
+            if (LogOnce && Logged)
+            {
+                return;
+            }
+            if (LogOnce)
+            {
+                Logged = true;
+            }
             var i = (int)obj;
             var str = Range[Range.Length - 1] + "+";
             var dic = new Dictionary<string, string>();
