@@ -25,11 +25,11 @@ public class FlurryMessageHandler : IMessageHandler
     {
     }
 
-    public void AyncPreprocess(IMessage message)
+    public void AsyncPreprocess(IMessage message)
     {
     }
 
-    public void AyncPostprocess(IMessage message, ref IMessageCtrl messageCtrl)
+    public void AsyncPostprocess(IMessage message, ref IMessageCtrl messageCtrl)
     {
     }
 }

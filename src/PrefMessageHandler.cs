@@ -191,11 +191,11 @@ public class PrefMessageHandler : IMessageHandler
         
     }
 
-    public void AyncPreprocess(IMessage message)
+    public void AsyncPreprocess(IMessage message)
     {
     }
 
-    public void AyncPostprocess(IMessage message, ref IMessageCtrl messageCtrl)
+    public void AsyncPostprocess(IMessage message, ref IMessageCtrl messageCtrl)
     {
     }
 }

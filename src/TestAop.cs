@@ -173,13 +173,13 @@ public class TestMessageHandler : IMessageHandler
         }
     }
 
-    public void AyncPreprocess(System.Runtime.Remoting.Messaging.IMessage message)
+    public void AsyncPreprocess(System.Runtime.Remoting.Messaging.IMessage message)
     {
-        Dev.Log.D("AyncPreprocess");
+        Dev.Log.D("AsyncPreprocess");
     }
 
-    public void AyncPostprocess(System.Runtime.Remoting.Messaging.IMessage message, ref System.Runtime.Remoting.Messaging.IMessageCtrl messageCtrl)
+    public void AsyncPostprocess(System.Runtime.Remoting.Messaging.IMessage message, ref System.Runtime.Remoting.Messaging.IMessageCtrl messageCtrl)
     {
-        Dev.Log.D("AyncPostprocess");
+        Dev.Log.D("AsyncPostprocess");
     }
 }

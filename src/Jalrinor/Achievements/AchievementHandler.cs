@@ -25,11 +25,11 @@ namespace Jalrinor.Achievements
         {
         }
 
-        public void AyncPreprocess(IMessage message)
+        public void AsyncPreprocess(IMessage message)
         {
         }
 
-        public void AyncPostprocess(IMessage message, ref IMessageCtrl messageCtrl)
+        public void AsyncPostprocess(IMessage message, ref IMessageCtrl messageCtrl)
         {
         }
     }

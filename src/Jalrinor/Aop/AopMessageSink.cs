@@ -51,14 +51,14 @@ namespace Jalrinor.Aop
         {
             for (int i = 0; i < messageHandlers.Length; i++)
             {
-                messageHandlers[i].AyncPreprocess(message);
+                messageHandlers[i].AsyncPreprocess(message);
             }
 
             IMessageCtrl messageCtrl = nextSink.AsyncProcessMessage(message, replySink);
 
             for (int i = 0; i < messageHandlers.Length; i++)
             {
-                messageHandlers[i].AyncPostprocess(message, ref messageCtrl);
+                messageHandlers[i].AsyncPostprocess(message, ref messageCtrl);
             }
 
             return messageCtrl;

@@ -11,8 +11,8 @@ namespace Jalrinor.Aop
 
         void SyncPostprocess(IMessage message, ref IMessage returnMessage);
 
-        void AyncPreprocess(IMessage message);
+        void AsyncPreprocess(IMessage message);
 
-        void AyncPostprocess(IMessage message, ref IMessageCtrl messageCtrl);
+        void AsyncPostprocess(IMessage message, ref IMessageCtrl messageCtrl);
     }
 }
