@@ -137,10 +137,10 @@ public class PrefMessageHandler : IMessageHandler
     {
         try 
         {
-            var defaultvalue = AopAttributeHelper.GetAttr<AopPrefAttribute>(message);
-            if (defaultvalue != null && !string.IsNullOrEmpty(defaultvalue.Key))
+            var prefAttr = AopAttributeHelper.GetAttr<AopPrefAttribute>(message);
+            if (prefAttr != null && !string.IsNullOrEmpty(prefAttr.Key))
             {
-                return defaultvalue.Key;
+                return prefAttr.Key;
             }
             return message.TypeName.Split(',')[0] + "_" + message.MethodName.Replace("get", string.Empty).Replace("set", string.Empty);
         }
@@ -159,10 +159,10 @@ public class PrefMessageHandler : IMessageHandler
     /// <returns></returns>
     public object GetDefaultValue(IMethodCallMessage message, PropertyInfo propertyInfo)
     {
-        var defaultvalue = AopAttributeHelper.GetAttr<AopPrefAttribute>(message);
-        if(defaultvalue != null)
+        var prefAttr = AopAttributeHelper.GetAttr<AopPrefAttribute>(message);
+        if(prefAttr != null)
         {
-            return defaultvalue.DefaultValue;
+            return prefAttr.DefaultValue;
         }
         return null;
     }

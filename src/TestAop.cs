@@ -10,7 +10,7 @@ public class TestAop : MonoBehaviour
     void Start()
     {
          TestObject testObj = new TestObject();
-        Class2 cls2 = new Class2();
+        AopMarkedClass aopMarkedObj = new AopMarkedClass();
         testObj.Test1();
         testObj.Test2("123");
         testObj.Test3(111);
@@ -47,7 +47,7 @@ public class TestAop : MonoBehaviour
     /// <summary>
     /// 普通类，为了便于对比试验
     /// </summary>
-    public class Class1
+    public class PlainClass
     {
         public void Add()
         {
@@ -58,7 +58,7 @@ public class TestAop : MonoBehaviour
     /// 加AopClass的类
     /// </summary>
     [AopClass(MessageHandlerTypes = new Type[] { typeof(TestMessageHandler), typeof(FlurryMessageHandler), typeof(PrefMessageHandler)})]
-    public class Class2 : ContextBoundObject
+    public class AopMarkedClass : ContextBoundObject
     {
         public void Add()
         {

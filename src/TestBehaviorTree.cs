@@ -20,12 +20,12 @@ public class TestBehaviorTree : AbsBehaviorTree
         selector_2.AddChild(actionNode_1);
         selector_2.AddChild(actionNode_2);
 
-        var sequeue = new SequenceNode();
-        sequeue.AddChild(actionNode_A);
-        sequeue.AddChild(actionNode_B);
+        var sequence = new SequenceNode();
+        sequence.AddChild(actionNode_A);
+        sequence.AddChild(actionNode_B);
 
         selector_1.AddChild(selector_2);
-        selector_1.AddChild(sequeue);
+        selector_1.AddChild(sequence);
 
         this.rootNode = new RootNode();
         this.rootNode.AddChild(selector_1);

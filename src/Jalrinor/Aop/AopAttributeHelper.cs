@@ -78,30 +78,30 @@ namespace Jalrinor.Aop
 
         public static bool IsSetMethod(IMessage message)
         {
-            bool test = false;
+            bool result = false;
             if (message is IMethodCallMessage)
             {
                 var methodCallMessage = message as IMethodCallMessage;
                 if (methodCallMessage.MethodName.StartsWith("set_"))
                 {
-                    test = true;
+                    result = true;
                 }
             }
-            return test;
+            return result;
         }
 
         public static bool IsGetMethod(IMessage message)
         {
-            bool test = false;
+            bool result = false;
             if (message is IMethodCallMessage)
             {
                 var methodCallMessage = message as IMethodCallMessage;
                 if (methodCallMessage.MethodName.StartsWith("get_"))
                 {
-                    test = true;
+                    result = true;
                 }
             }
-            return test;
+            return result;
         }
     }
 }

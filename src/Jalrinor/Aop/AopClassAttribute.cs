@@ -8,7 +8,7 @@ namespace Jalrinor.Aop
     public class AopClassAttribute : ContextAttribute
     {
         public AopClassAttribute()
-            : base("AopMethodAttribute")
+            : base("AopClassAttribute")
         {
         }
 
