@@ -12,7 +12,6 @@ public class PrefMessageHandler : IMessageHandler
     public void Get(IMessage message, ref IMessage returnMessage)
     {
         var methodCallMessage = message as IMethodCallMessage;
-        var methodReturnMessage = returnMessage as IMethodReturnMessage;
         var propInfo = AopAttributeHelper.GetPropertyInfo(methodCallMessage);
         object result = null;
         if (propInfo != null)
@@ -66,11 +65,11 @@ public class PrefMessageHandler : IMessageHandler
             {
                 if (defaultValue != null)
                 {
-                    result = PlayerPrefs.GetInt(GetKey(methodCallMessage, propInfo), (bool)defaultValue ? 1 : 0) == 1 ? true : false;
+                    result = PlayerPrefs.GetInt(GetKey(methodCallMessage, propInfo), (bool)defaultValue ? 1 : 0) == 1;
                 }
                 else
                 {
-                    result = PlayerPrefs.GetInt(GetKey(methodCallMessage, propInfo)) == 1 ? true : false;
+                    result = PlayerPrefs.GetInt(GetKey(methodCallMessage, propInfo)) == 1;
                 }
             }
             else if (propInfo.PropertyType == typeof(DateTime))
@@ -119,7 +118,7 @@ public class PrefMessageHandler : IMessageHandler
                 {
                     PlayerPrefs.SetInt(GetKey(methodCallMessage, propInfo), (bool)methodCallMessage.Args[0] ? 1 : 0);
                 }
-                else if (propInfo.PropertyType == typeof(System.DateTime))
+                else if (propInfo.PropertyType == typeof(DateTime))
                 {
                     PlayerPrefs.SetString(GetKey(methodCallMessage, propInfo), methodCallMessage.Args[0].ToString());
                 }

@@ -44,8 +44,7 @@ public class TestBehaviorTree : AbsBehaviorTree
 
     public ActionNode newActionNode(string debugName)
     {
-        var action = new ActionNode(new TestEvaluater(debugName), new TestTicker(debugName));
-        return action;
+        return new ActionNode(new TestEvaluater(debugName), new TestTicker(debugName));
     }
 
     public class TestEvaluater : Evaluater

@@ -8,8 +8,8 @@ namespace Jalrinor.Achievements
     /// <summary>
     /// 成就抽象类
     /// </summary>
-    [AopClass(MessageHandlerTypes = new Type[] { typeof(Jalrinor.Achievements.AchievementHandler), typeof(PrefMessageHandler)})]
-    public abstract class AbsAchievement : System.ContextBoundObject
+    [AopClass(MessageHandlerTypes = new Type[] { typeof(AchievementHandler), typeof(PrefMessageHandler)})]
+    public abstract class AbsAchievement : ContextBoundObject
     {
     }
 }

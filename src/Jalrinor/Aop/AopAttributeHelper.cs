@@ -28,8 +28,7 @@ namespace Jalrinor.Aop
             var key = new KeyValuePair<MethodBase, Type>(callMsg.MethodBase, typeof(AopMethodAttribute));
             if (!sAttrDict.TryGetValue(key, out attr))
             {
-                var method = callMsg.MethodBase as MethodInfo;
-                attr = Attribute.GetCustomAttribute(method, typeof(AopMethodAttribute));
+                attr = Attribute.GetCustomAttribute(callMsg.MethodBase, typeof(AopMethodAttribute));
                 sAttrDict.Add(key, attr);
             }
 

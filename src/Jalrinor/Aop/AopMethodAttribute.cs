@@ -2,7 +2,7 @@ using System;
 
 namespace Jalrinor.Aop
 {
-    [System.AttributeUsage(System.AttributeTargets.Method)]
+    [AttributeUsage(AttributeTargets.Method)]
     public class AopMethodAttribute : Attribute
     {
         public string Test { get; set; }

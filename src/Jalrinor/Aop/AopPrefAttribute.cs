@@ -2,7 +2,7 @@ using System;
 
 namespace Jalrinor.Aop
 {
-    [System.AttributeUsage(System.AttributeTargets.Property)]
+    [AttributeUsage(AttributeTargets.Property)]
     public class AopPrefAttribute : Attribute
     {
         public string Key { get; set; }
